@@ -109,9 +109,7 @@ namespace MivaLor.DiamondScanner
                             DiaResult = new DiaResult() { ErrorMsg = "DETECTING_RESULT_ISNULL:" + _result, Status = ErrorKeys.DETECTING_RESULT_ISNULL };
                             return DiaResult;
                         }
-                        // A successful parse returns a new object and leaves the DiaResult
-                        // property unchanged.
-                        return JsonConvert.DeserializeObject<DiaResult>(_result, settings)!;
+                        return DiaResult = JsonConvert.DeserializeObject<DiaResult>(_result, settings)!;
                     }
                     finally
                     {
@@ -172,7 +170,7 @@ namespace MivaLor.DiamondScanner
                             DiaResult = new DiaResult() { ErrorMsg = "DETECTING_RESULT_ISNULL:" + _result, Status = ErrorKeys.DETECTING_RESULT_ISNULL };
                             return DiaResult;
                         }
-                        return JsonConvert.DeserializeObject<DiaResult>(_result, settings)!;
+                        return DiaResult = JsonConvert.DeserializeObject<DiaResult>(_result, settings)!;
                     }
                     finally
                     {
