@@ -57,7 +57,7 @@ public class ScannerTests : IDisposable
     }
 
     [Fact]
-    public async Task Cancel_StopsTheEngineAndASecondRunIsRefused()
+    public async Task CancelAndDispose_StopTheEngineAndASecondRunIsRefused()
     {
         var diamond = new Diamond { Shape = "BR", ImageFileBasePath = _images, ImageFiles = Enumerable.Repeat("Cam0_0_66.bmp", 50).ToArray() };
         var scanner = new Scanner(diamond);
@@ -67,6 +67,7 @@ public class ScannerTests : IDisposable
         Assert.Equal(ErrorKeys.DETECTING, refused.Message);
         await Task.Delay(100);
         scanner.Cancel();
+        scanner.Dispose();
 
         Assert.Equal(ErrorKeys.USER_CANCLE, (await run).Status);
         Assert.Equal(DetectionStatus.Cancel, scanner.Status);

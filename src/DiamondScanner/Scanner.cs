@@ -101,7 +101,7 @@ namespace MivaLor.DiamondScanner
                         _result = Marshal.PtrToStringAnsi(ptr);
                         // Checked after the copy so the pointer is already held and the finally
                         // block still frees it.
-                        _cts.Token.ThrowIfCancellationRequested();
+                        if (_cts.IsCancellationRequested) throw new OperationCanceledException();
                         // Empty or whitespace replies become a DETECTING_RESULT_ISNULL result
                         // instead of a parse error.
                         if (_result == null || string.IsNullOrWhiteSpace(_result))
@@ -164,7 +164,7 @@ namespace MivaLor.DiamondScanner
                     {
                         ptr = DetectDiamond(inputJson);
                         _result = Marshal.PtrToStringAnsi(ptr);
-                        _cts.Token.ThrowIfCancellationRequested();
+                        if (_cts.IsCancellationRequested) throw new OperationCanceledException();
                         if (_result == null || string.IsNullOrWhiteSpace(_result))
                         {
                             DiaResult = new DiaResult() { ErrorMsg = "DETECTING_RESULT_ISNULL:" + _result, Status = ErrorKeys.DETECTING_RESULT_ISNULL };
