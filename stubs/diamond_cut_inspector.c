@@ -216,6 +216,77 @@ done:
     return result;
 }
 
+/* ---- the hearts-and-arrows renderer ---- */
+
+/* The integer value of a top-level key; 0 when absent or not a number. */
+static long get_long(const char *json, const char *key)
+{
+    const char *p = find_key(json, key);
+    return p ? strtol(p, NULL, 10) : 0;
+}
+
+static void put_le(unsigned char *at, unsigned long value, int bytes)
+{
+    for (int i = 0; i < bytes; i++) at[i] = (unsigned char)(value >> 8 * i);
+}
+
+/* Writes a blank 24-bit BMP of width x height; 0 when it can't be written. */
+static int write_blank_bmp(const char *path, long width, long height)
+{
+    unsigned char header[54] = { 'B', 'M' };
+    unsigned long row = (unsigned long)(width * 3 + 3) / 4 * 4;
+    unsigned char *pixels = calloc(row, 1);
+    FILE *f = fopen(path, "wb");
+    int ok = f && pixels;
+
+    put_le(header + 2, 54 + row * height, 4); /* file size */
+    put_le(header + 10, 54, 4);               /* pixel data offset */
+    put_le(header + 14, 40, 4);               /* info header size */
+    put_le(header + 18, width, 4);
+    put_le(header + 22, height, 4);
+    put_le(header + 26, 1, 2);                /* planes */
+    put_le(header + 28, 24, 2);               /* bits per pixel */
+    put_le(header + 34, row * height, 4);     /* image size */
+    ok = ok && fwrite(header, sizeof header, 1, f) == 1;
+    for (long y = 0; ok && y < height; y++) ok = fwrite(pixels, row, 1, f) == 1;
+    if (f && fclose(f) != 0) ok = 0;
+    free(pixels);
+    return ok;
+}
+
+char *RenderHeartsArrows(const char *json)
+{
+    char *obj = get_string(json, "obj"), *heart = get_string(json, "heart"), *arrow = get_string(json, "arrow");
+    long width = get_long(json, "width"), height = get_long(json, "height");
+    char *message = malloc((obj ? strlen(obj) : 0) + (heart ? strlen(heart) : 0) + (arrow ? strlen(arrow) : 0) + 128);
+    const char *status = "FAIL";
+    FILE *model = obj && is_file(obj) ? fopen(obj, "rb") : NULL;
+    char *result = NULL;
+
+    if (!message) goto done;
+    if (!model) sprintf(message, "obj not found: %s", obj ? obj : "");
+    else if (!heart || !*heart) strcpy(message, "heart missing");
+    else if (!arrow || !*arrow) strcpy(message, "arrow missing");
+    else if (width <= 0 || height <= 0) sprintf(message, "width and height must be above 0: %ldx%ld", width, height);
+    else if (!write_blank_bmp(heart, width, height)) sprintf(message, "cannot write %s", heart);
+    else if (!write_blank_bmp(arrow, width, height)) sprintf(message, "cannot write %s", arrow);
+    else {
+        /* A blank image stands for the rendered pattern. */
+        status = "SUCCESS";
+        sprintf(message, "%s %s %ldx%ld", heart, arrow, width, height);
+    }
+    result = reply(status, "Meassage", message, "");
+done:
+    if (model) fclose(model);
+    free(obj);
+    free(heart);
+    free(arrow);
+    free(message);
+    return result;
+}
+
+/* ---- shared ---- */
+
 void CancelDetection(void)
 {
     cancel_requested = 1;
