@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using MivaLor.Common;
 using MivaLor.DiamondScanner;
@@ -72,5 +74,18 @@ public class ScannerTests : IDisposable
         Assert.Equal(ErrorKeys.USER_CANCLE, (await run).Status);
         Assert.Equal(DetectionStatus.Cancel, scanner.Status);
         Assert.Contains("CANCELED", scanner.Result);
+    }
+
+    [Fact]
+    public void TestClassMain_OnlyBuildsAScanner()
+    {
+        TestClass.Main(Array.Empty<string>());
+    }
+
+    [Fact]
+    public void DetectionStatus_HasTheValuesAndDescriptions()
+    {
+        Assert.Equal((0, 1, 2, -2, -1), ((int)DetectionStatus.NotStart, (int)DetectionStatus.Detecting, (int)DetectionStatus.Complete, (int)DetectionStatus.Cancel, (int)DetectionStatus.Fail));
+        Assert.All(Enum.GetNames<DetectionStatus>(), name => Assert.NotNull(typeof(DetectionStatus).GetField(name)!.GetCustomAttribute<DescriptionAttribute>()));
     }
 }
