@@ -106,7 +106,7 @@ namespace MivaLor.DiamondScanner
                         // instead of a parse error.
                         if (_result == null || string.IsNullOrWhiteSpace(_result))
                         {
-                            DiaResult = new DiaResult() { ErrorMsg = "DETECTING_RESULT_ISNULL:" + _result, Status = ErrorKeys.DETECTING_RESULT_ISNULL };
+                            DiaResult = new DiaResult() { ErrorMsg = ErrorKeys.DETECTING_RESULT_ISNULL + ":" + _result, Status = ErrorKeys.DETECTING_RESULT_ISNULL };
                             return DiaResult;
                         }
                         return DiaResult = JsonConvert.DeserializeObject<DiaResult>(_result, settings)!;
@@ -167,7 +167,7 @@ namespace MivaLor.DiamondScanner
                         if (_cts.IsCancellationRequested) throw new OperationCanceledException();
                         if (_result == null || string.IsNullOrWhiteSpace(_result))
                         {
-                            DiaResult = new DiaResult() { ErrorMsg = "DETECTING_RESULT_ISNULL:" + _result, Status = ErrorKeys.DETECTING_RESULT_ISNULL };
+                            DiaResult = new DiaResult() { ErrorMsg = ErrorKeys.DETECTING_RESULT_ISNULL + ":" + _result, Status = ErrorKeys.DETECTING_RESULT_ISNULL };
                             return DiaResult;
                         }
                         return DiaResult = JsonConvert.DeserializeObject<DiaResult>(_result, settings)!;
